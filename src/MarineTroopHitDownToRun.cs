@@ -227,6 +227,18 @@ public class MarineTroopHitDownToRun : MonoBehaviour {
 		print("invoke called");
 	}
 	
+	// Invoked 2 s into a run: the footstep.
+	void ZombieRun()
+	{
+		audio.PlayOneShot(zombieFootStep,1);
+	}
+	
+	// Invoked 1.3 s after a hit marks the player hit; PlayAudioClip lets the next hit queue another.
+	void ZombieHitPlayer()
+	{
+		PlayAudioClip(UnityEngine.Random.Range(0,2) == 0 ? playerHit1 : playerHit2,transform.position,1);
+	}
+	
 	void ReloadAnimStop()
 	{
 		isEnemyHitDown = false;

@@ -73,6 +73,13 @@ public class enimieslength : MonoBehaviour
 				enemiesLeft = enemies.Length;
 		}
 				
+		// Invoked 2 s after the cleared panel shows: pauses the level behind it. Its buttons and the
+		// menu's Awake set Time.timeScale back to 1.
+		void Wait ()
+		{
+				Time.timeScale = 0;
+		}
+
 		void Army ()
 		{
 				army = true;
