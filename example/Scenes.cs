@@ -13,7 +13,7 @@ public static class Scenes
 		Host.AddScene ("Menu", Menu);
 		Host.AddScene ("Level1", Level1);
 		Host.AddScene ("Level9", () => AttackPointLevel (14));
-		Host.AddScene ("Level10", () => AttackPointLevel (20));
+		Host.AddScene ("Level10", () => AttackPointLevel (16));
 		Host.AddScene ("Level12", Level12);
 	}
 

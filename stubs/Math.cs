@@ -47,7 +47,6 @@ namespace UnityEngine
 		public static float Distance (Vector3 a, Vector3 b) => (a - b).magnitude;
 		public static Vector3 Reflect (Vector3 inDirection, Vector3 inNormal) => inDirection - 2 * Dot (inDirection, inNormal) * inNormal;
 
-		public override string ToString () => $"({x:F1}, {y:F1}, {z:F1})";
 	}
 
 	public struct Quaternion

@@ -26,5 +26,17 @@ static class Game
 
 	public static bool Drew (string name) => Host.drawn.Any (d => d.name == name);
 
+	public static int Logged (string line) => Host.log.Count (l => l == line);
+
 	public static T Find<T> () where T : Component => (T)Object.FindObjectOfType (typeof(T));
+
+	public static void NoErrors () => Assert.DoesNotContain (Host.log, l => l.Contains ("Exception") || l.Contains ("couldn't be called"));
+
+	// Takes the enemies out; the cleared panel shows a few frames later.
+	public static void ClearEnemies ()
+	{
+		foreach (GameObject enemy in GameObject.FindGameObjectsWithTag ("Enemy"))
+			Object.Destroy (enemy);
+		Host.Step (4);
+	}
 }
