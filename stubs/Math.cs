@@ -199,7 +199,8 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		internal static System.Random generator = new System.Random ();
+		// A fixed seed, so that a run of the example repeats.
+		internal static System.Random generator = new System.Random (1);
 
 		// Integers: max is excluded. Floats: max is included.
 		public static int Range (int min, int max) => min < max ? generator.Next (min, max) : min;
