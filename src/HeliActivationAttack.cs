@@ -48,7 +48,7 @@ public class HeliActivationAttack : MonoBehaviour {
 		{
 			Vector3 fwd = target.transform.position-gunEnd.transform.position;
 			// The empty body is intended: the call only fills hit, which the tag check below
-			// reads, so a miss leaves hit from the last frame.
+			// reads; a miss leaves hit empty, with no transform.
 			if(Physics.Raycast(gunEnd.transform.position,fwd,out hit,500))
 			{
 				
@@ -57,7 +57,7 @@ public class HeliActivationAttack : MonoBehaviour {
 			myTransform.rotation = Quaternion.Slerp(myTransform.rotation,Quaternion.LookRotation(target.position-myTransform.position),rotationSpeed*Time.deltaTime);
 			// counter rises once per in-range frame and is zeroed after a shot, so the player is
 			// hit at most once every 20 such frames.
-			if(hit.transform.tag == "Player" && counter>=20)
+			if(hit.transform != null && hit.transform.tag == "Player" && counter>=20)
 			{
 							
 				if(Application.loadedLevelName=="Level6" && !GamePlay.isPause)

@@ -259,6 +259,7 @@ public class MarineTroopHitDownToRun : MonoBehaviour {
 		source.Play();
 		
 		audio.PlayOneShot(clip,2);
+		Destroy (go, clip.length);
 
 		// Clearing isZombieHit here lets the next random hit queue another ZombieHitPlayer.
 		isZombieHit =false;

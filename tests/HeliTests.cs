@@ -27,6 +27,12 @@ public class HeliTests
 		Host.Run (8);
 		Assert.True (Vector3.Distance (heli.position, player.position) < 60);
 		Assert.NotNull (GameObject.Find ("Bullet(Clone)"));
+		// In range with nothing for its ray to hit, it still moves.
+		UnityEngine.Object.Destroy (player.GetComponent<CapsuleCollider> ());
+		Host.Step ();
+		Vector3 at = heli.position;
+		Host.Step ();
+		Assert.NotEqual (at, heli.position);
 		Game.NoErrors ();
 	}
 
