@@ -10,14 +10,14 @@ public class InstantingEnemies : MonoBehaviour {
 	public GameObject marine;
 	public Transform[] InstantiatingPoints;
 	public Status HitBody2;
-	private int counter;
+	private int spawnPoint;
 	private int counterEnemy;
 	// Use this for initialization
 	void Start () {
 		HitBody2 = FindObjectOfType(typeof(Status)) as Status;
 		// The spawn point is chosen once, so every marine from this spawner appears at the same
 		// point; needs at least three points.
-		counter = UnityEngine.Random.Range(0,3);
+		spawnPoint = UnityEngine.Random.Range(0,3);
 		counterEnemy = 0;
 	}
 	
@@ -28,7 +28,7 @@ public class InstantingEnemies : MonoBehaviour {
 			if(counterEnemy<6 && PlayerPrefs.GetInt("Instantiate") ==1)
 			{
 			
-		GameObject clone = (GameObject)Instantiate(marine,InstantiatingPoints[counter].position,InstantiatingPoints[counter].rotation);
+		Instantiate(marine,InstantiatingPoints[spawnPoint].position,InstantiatingPoints[spawnPoint].rotation);
 			PlayerPrefs.SetInt("Instantiate",0);
 				counterEnemy++;
 			}
@@ -38,7 +38,7 @@ public class InstantingEnemies : MonoBehaviour {
 			if(counterEnemy<14  && PlayerPrefs.GetInt("Instantiate") ==1)
 			{
 			
-		GameObject clone = (GameObject)Instantiate(marine,InstantiatingPoints[counter].position,InstantiatingPoints[counter].rotation);
+		Instantiate(marine,InstantiatingPoints[spawnPoint].position,InstantiatingPoints[spawnPoint].rotation);
 			PlayerPrefs.SetInt("Instantiate",0);
 				counterEnemy++;
 			}		
@@ -49,7 +49,7 @@ public class InstantingEnemies : MonoBehaviour {
 			if( PlayerPrefs.GetInt("Instantiate") ==1)
 			{
 			
-		GameObject clone = (GameObject)Instantiate(marine,InstantiatingPoints[counter].position,InstantiatingPoints[counter].rotation);
+		Instantiate(marine,InstantiatingPoints[spawnPoint].position,InstantiatingPoints[spawnPoint].rotation);
 			PlayerPrefs.SetInt("Instantiate",0);
 				counterEnemy++;
 			}		
