@@ -28,13 +28,13 @@ public class enimieslength : MonoBehaviour
 		public GUISkin guiSkin2;
 		public Texture levelCleared;
 		public bool gameOverBool;
-		bool completead;
+		bool completed;
 		int levelcount;
 		void Start ()
 		{
 				levelcount = 0;
 				PlayerPrefs.SetInt ("LevelClear", 0);
-				completead = false;
+				completed = false;
 				heliActive = false;
 				gameOverBool = false;
 				// Reset because OnGUI reads Enemies; a 1 left from an earlier scene would show the
@@ -50,12 +50,12 @@ public class enimieslength : MonoBehaviour
 	
 		void Update ()
 		{
-				// OnGUI raises completead once, guarded by levelcount, so LevelClear is written a
+				// OnGUI raises completed once, guarded by levelcount, so LevelClear is written a
 				// single time per scene.
-				if (completead) {
+				if (completed) {
 						Debug.Log ("Level Completed");
 						PlayerPrefs.SetInt ("LevelClear", 1);
-						completead = false;
+						completed = false;
 				}
 				// Tests last frame's count before recounting, so the win registers a frame after
 				// the last enemy goes, then every frame.
@@ -91,7 +91,7 @@ public class enimieslength : MonoBehaviour
 				if (Application.loadedLevelName == "Level1" || Application.loadedLevelName == "Level9" || Application.loadedLevelName == "Level10") {
 						if (PlayerPrefs.GetInt ("Enemies") == 1) {
 								if (levelcount == 0) {
-										completead = true;
+										completed = true;
 										levelcount = 1;
 								}
 								gameOverBool = true;
@@ -134,7 +134,7 @@ public class enimieslength : MonoBehaviour
 												gunHandle.enabled = true;
 												isHideCrossOver = false;
 												radar.enabled = true;
-										} else if (Application.loadedLevelName == "Level10" && Application.loadedLevelName == "Level10") {
+										} else if (Application.loadedLevelName == "Level10") {
 						
 						
 												Time.timeScale = 1f;
