@@ -153,7 +153,7 @@ public class MenuManager : MonoBehaviour
         // smoothDeltaTime of the remaining gap; at 60 fps that is about 2.5% per call.
         moveit = Mathf.Lerp(moveit, 0 , 1.5f * Time.smoothDeltaTime);
         moveCaution = Mathf.Lerp(moveCaution, 0.4f, 1.5f * Time.smoothDeltaTime);
-        GUI.DrawTexture(new Rect((float)(Screen.width * 0), (float)(Screen.height * 0), (float)Screen.width, (float)Screen.height), BG);
+        GUI.DrawTexture(new Rect((Screen.width * 0), (Screen.height * 0), Screen.width, Screen.height), BG);
         timeConsumed = Time.time;
         // Splits elapsed time since startup into clock parts. For example, Time.time = 3725.5
         // gives hours ≈ 1.03, minutes ≈ 62.09 % 60 ≈ 2.09, seconds = 5.5. None of these are
@@ -233,7 +233,7 @@ public class MenuManager : MonoBehaviour
             
 
             // The store link is not opened when running in the Windows editor.
-            if (GUI.Button(new Rect((float)(Screen.width * (moveit)), (float)(Screen.height * 0.56), (float)(Screen.width * 0.322), (float)(Screen.height * 0.18)), string.Empty, guiSkin.customStyles[4]) && Application.platform != RuntimePlatform.WindowsEditor)
+            if (GUI.Button(new Rect((Screen.width * (moveit)), (float)(Screen.height * 0.56), (float)(Screen.width * 0.322), (float)(Screen.height * 0.18)), string.Empty, guiSkin.customStyles[4]) && Application.platform != RuntimePlatform.WindowsEditor)
 			{
                 Application.OpenURL("https://play.google.com/store/search?q=lorvilor&hl=en");
 			}
@@ -246,7 +246,7 @@ public class MenuManager : MonoBehaviour
             // Each level button selects exactly one levelN flag and clears the others, so at most
             // one start or lock panel draws. Level 1 sends moveCaution to 1.1 while the others use
             // 0.9, so panels start at slightly different distances.
-            if (GUI.Button(new Rect((float)(Screen.width * 0), (float)(Screen.height * 0.1), (float)(Screen.width * 0.400), (float)(Screen.height * 0.18)), string.Empty, guiSkin.customStyles[22]))
+            if (GUI.Button(new Rect((Screen.width * 0), (float)(Screen.height * 0.1), (float)(Screen.width * 0.400), (float)(Screen.height * 0.18)), string.Empty, guiSkin.customStyles[22]))
             {
                 moveCaution = 1.1f;
                 level2 = false;
@@ -256,7 +256,7 @@ public class MenuManager : MonoBehaviour
                 level1 = true;
             }
         
-            if (GUI.Button(new Rect((float)(Screen.width * 0), (float)(Screen.height * 0.28), (float)(Screen.width * 0.368), (float)(Screen.height * 0.18)), string.Empty, guiSkin.customStyles[23]))
+            if (GUI.Button(new Rect((Screen.width * 0), (float)(Screen.height * 0.28), (float)(Screen.width * 0.368), (float)(Screen.height * 0.18)), string.Empty, guiSkin.customStyles[23]))
             {
                 moveCaution = +0.9f;
                 level1 = false;
@@ -265,7 +265,7 @@ public class MenuManager : MonoBehaviour
                 level5 = false;
                 level2 = true;
             }
-            if (GUI.Button(new Rect((float)(Screen.width * 0), (float)(Screen.height * 0.46), (float)(Screen.width * 0.337), (float)(Screen.height * 0.18)), string.Empty, guiSkin.customStyles[24]))
+            if (GUI.Button(new Rect((Screen.width * 0), (float)(Screen.height * 0.46), (float)(Screen.width * 0.337), (float)(Screen.height * 0.18)), string.Empty, guiSkin.customStyles[24]))
             {
                 moveCaution = +0.9f;
                 level2 = false;
@@ -274,7 +274,7 @@ public class MenuManager : MonoBehaviour
                 level5 = false;
                 level3 = true;
             }
-             if (GUI.Button(new Rect((float)(Screen.width * 0), (float)(Screen.height * 0.64), (float)(Screen.width * 0.305), (float)(Screen.height * 0.18)), string.Empty, guiSkin.customStyles[25]))
+             if (GUI.Button(new Rect((Screen.width * 0), (float)(Screen.height * 0.64), (float)(Screen.width * 0.305), (float)(Screen.height * 0.18)), string.Empty, guiSkin.customStyles[25]))
             {
                 moveCaution = +0.9f;
                 level2 = false;
@@ -284,7 +284,7 @@ public class MenuManager : MonoBehaviour
                 level4 = true;
             }
             // Back: resets all offsets the same way as Play, then returns to the main panel.
-            if (GUI.Button(new Rect((float)(Screen.width * 0), (float)(Screen.height * 0.82), (float)(Screen.width * 0.274), (float)(Screen.height * 0.18)), string.Empty, guiSkin.customStyles[21]))
+            if (GUI.Button(new Rect((Screen.width * 0), (float)(Screen.height * 0.82), (float)(Screen.width * 0.274), (float)(Screen.height * 0.18)), string.Empty, guiSkin.customStyles[21]))
             {
                 moveit = -0.3f;
                 moveLevels = -0.3f;
@@ -314,7 +314,7 @@ public class MenuManager : MonoBehaviour
                     // Level 1 does not lerp moveCaution inside this branch. It relies on the lerp
                     // at the top of OnGUI, which runs every call; so do the other levels, which
                     // therefore move their panel twice per call.
-                    if (GUI.Button(new Rect((float)(Screen.width * (moveCaution-0.06f)), (float)(Screen.height * 0.5), (float)(Screen.width * 0.3), (float)(Screen.height * 0.18)), string.Empty, guiSkin.customStyles[27]))
+                    if (GUI.Button(new Rect((Screen.width * (moveCaution-0.06f)), (float)(Screen.height * 0.5), (float)(Screen.width * 0.3), (float)(Screen.height * 0.18)), string.Empty, guiSkin.customStyles[27]))
                     {
                         // Starts the spinner and removes the banner before loading. Level N loads
                         // the scene at the menu's build index plus N, so the level scenes must
@@ -333,7 +333,7 @@ public class MenuManager : MonoBehaviour
                     // many times.
                     if (blinking)
                     {
-                        GUI.DrawTexture(new Rect((float)(Screen.width * (moveCaution+0.05f)), (float)(Screen.height * 0.5), (float)(Screen.width * 0.3), (float)(Screen.height * 0.1)), locked);
+                        GUI.DrawTexture(new Rect((Screen.width * (moveCaution+0.05f)), (float)(Screen.height * 0.5), (float)(Screen.width * 0.3), (float)(Screen.height * 0.1)), locked);
                         if(once)
                         {
                             Invoke("Blink", 0.7f);
@@ -350,7 +350,7 @@ public class MenuManager : MonoBehaviour
                 moveCaution = Mathf.Lerp(moveCaution, 0.4f, 1.5f * Time.smoothDeltaTime); 
                 if (PlayerPrefs.GetInt("LevelStatus")>=1)
                 {
-                    if (GUI.Button(new Rect((float)(Screen.width * (moveCaution-0.01f)), (float)(Screen.height * 0.5), (float)(Screen.width * 0.3), (float)(Screen.height * 0.18)), string.Empty, guiSkin.customStyles[27]))
+                    if (GUI.Button(new Rect((Screen.width * (moveCaution-0.01f)), (float)(Screen.height * 0.5), (float)(Screen.width * 0.3), (float)(Screen.height * 0.18)), string.Empty, guiSkin.customStyles[27]))
                     {
                         Load();
                         GameObject.Find("AdCallerObject").GetComponent<AdCallerScript>().destroyBanner();                        
@@ -361,7 +361,7 @@ public class MenuManager : MonoBehaviour
                 {
                     if (blinking)
                     {
-                        GUI.DrawTexture(new Rect((float)(Screen.width * (moveCaution + 0.05f)), (float)(Screen.height * 0.5), (float)(Screen.width * 0.3), (float)(Screen.height * 0.1)), locked);
+                        GUI.DrawTexture(new Rect((Screen.width * (moveCaution + 0.05f)), (float)(Screen.height * 0.5), (float)(Screen.width * 0.3), (float)(Screen.height * 0.1)), locked);
                         if(once)
                         {
                             Invoke("Blink", 0.7f);
@@ -376,7 +376,7 @@ public class MenuManager : MonoBehaviour
                 moveCaution = Mathf.Lerp(moveCaution, 0.4f, 1.5f * Time.smoothDeltaTime);
                 if (PlayerPrefs.GetInt("LevelStatus")>=2)
                 {
-                    if (GUI.Button(new Rect((float)(Screen.width * (moveCaution-0.01f)), (float)(Screen.height * 0.5), (float)(Screen.width * 0.3), (float)(Screen.height * 0.18)), string.Empty, guiSkin.customStyles[27]))
+                    if (GUI.Button(new Rect((Screen.width * (moveCaution-0.01f)), (float)(Screen.height * 0.5), (float)(Screen.width * 0.3), (float)(Screen.height * 0.18)), string.Empty, guiSkin.customStyles[27]))
                     {
                         Load();
                         GameObject.Find("AdCallerObject").GetComponent<AdCallerScript>().destroyBanner();                        
@@ -387,7 +387,7 @@ public class MenuManager : MonoBehaviour
                 {
                     if (blinking)
                     {
-                        GUI.DrawTexture(new Rect((float)(Screen.width * (moveCaution + 0.05f)), (float)(Screen.height * 0.5), (float)(Screen.width * 0.3), (float)(Screen.height * 0.1)), locked);
+                        GUI.DrawTexture(new Rect((Screen.width * (moveCaution + 0.05f)), (float)(Screen.height * 0.5), (float)(Screen.width * 0.3), (float)(Screen.height * 0.1)), locked);
                         if(once)
                         {
                             Invoke("Blink", 0.7f);
@@ -402,7 +402,7 @@ public class MenuManager : MonoBehaviour
                 moveCaution = Mathf.Lerp(moveCaution, 0.4f, 1.5f * Time.smoothDeltaTime);
                 if (PlayerPrefs.GetInt("LevelStatus")>=3)
                 {
-                    if (GUI.Button(new Rect((float)(Screen.width * (moveCaution-0.01f)), (float)(Screen.height * 0.5), (float)(Screen.width * 0.3), (float)(Screen.height * 0.18)), string.Empty, guiSkin.customStyles[27]))
+                    if (GUI.Button(new Rect((Screen.width * (moveCaution-0.01f)), (float)(Screen.height * 0.5), (float)(Screen.width * 0.3), (float)(Screen.height * 0.18)), string.Empty, guiSkin.customStyles[27]))
                     {
                         Load();
                         GameObject.Find("AdCallerObject").GetComponent<AdCallerScript>().destroyBanner();                        
@@ -413,7 +413,7 @@ public class MenuManager : MonoBehaviour
                 {
                     if (blinking)
                     {
-                        GUI.DrawTexture(new Rect((float)(Screen.width * (moveCaution + 0.05f)), (float)(Screen.height * 0.5), (float)(Screen.width * 0.3), (float)(Screen.height * 0.1)), locked);
+                        GUI.DrawTexture(new Rect((Screen.width * (moveCaution + 0.05f)), (float)(Screen.height * 0.5), (float)(Screen.width * 0.3), (float)(Screen.height * 0.1)), locked);
                         if(once)
                         {
                             Invoke("Blink", 0.7f);
@@ -432,13 +432,13 @@ public class MenuManager : MonoBehaviour
             levelScreen = false;
             issetting = false;
             moveExit = Mathf.Lerp(moveExit, 0, 1.5f * Time.smoothDeltaTime);
-            if (GUI.Button(new Rect((float)(Screen.width * 0), (float)(Screen.height * 0.3), (float)(Screen.width * 0.4), (float)(Screen.height * 0.18)), string.Empty, guiSkin.customStyles[9]))
+            if (GUI.Button(new Rect((Screen.width * 0), (float)(Screen.height * 0.3), (float)(Screen.width * 0.4), (float)(Screen.height * 0.18)), string.Empty, guiSkin.customStyles[9]))
                     {
                         Application.Quit();
                     }
             // Cancel: resets the slide offsets, including movedetails, so the main panel slides
             // back in when isQuit is cleared.
-            if (GUI.Button(new Rect((float)(Screen.width * 0), (float)(Screen.height * 0.48), (float)(Screen.width * 0.362), (float)(Screen.height * 0.18)), string.Empty, guiSkin.customStyles[10]))
+            if (GUI.Button(new Rect((Screen.width * 0), (float)(Screen.height * 0.48), (float)(Screen.width * 0.362), (float)(Screen.height * 0.18)), string.Empty, guiSkin.customStyles[10]))
                     {
                         moveit = -0.3f;
                         moveLevels = -0.3f;
@@ -464,11 +464,11 @@ public class MenuManager : MonoBehaviour
         }
         if(warr1)
         {
-            GUI.DrawTexture(new Rect((float)(Screen.width * 0.4f), (float)(Screen.height * 0.04f), (float)(Screen.width * 0.3), (float)(Screen.height * 0.1)), warning1);                
+            GUI.DrawTexture(new Rect((Screen.width * 0.4f), (Screen.height * 0.04f), (float)(Screen.width * 0.3), (float)(Screen.height * 0.1)), warning1);                
         }
         if(warr2)
         {
-            GUI.DrawTexture(new Rect((float)(Screen.width * 0.4f), (float)(Screen.height * 0.04f), (float)(Screen.width * 0.3), (float)(Screen.height * 0.1)), warning2);                
+            GUI.DrawTexture(new Rect((Screen.width * 0.4f), (Screen.height * 0.04f), (float)(Screen.width * 0.3), (float)(Screen.height * 0.1)), warning2);                
         }
         
     }
