@@ -42,16 +42,16 @@ public class MarineTroopHitDownToRun2 : MonoBehaviour {
 	public Transform fire;
 	public Transform[] AttackingPoints;
 	private float damage = 0.5f;
-	private int counter;
+	private int attackPoint;
 	// Use this for initialization
 	void Start () {
 		// Range(1,6) gives 1 to 5, so AttackingPoints needs at least six entries and entry 0 is
 		// never picked.
-		counter = Random.Range(1,6);
+		attackPoint = Random.Range(1,6);
 		if(Application.loadedLevel ==3 || Application.loadedLevel ==4 || Application.loadedLevel == 6)
 		{
 			// In other levels destPoint must be assigned in the Inspector, or Update throws.
-			destPoint = AttackingPoints[counter];
+			destPoint = AttackingPoints[attackPoint];
 		}
 		player = GameObject.Find("Player").transform;
 		tempspeed = localSpeed;
@@ -148,8 +148,7 @@ public class MarineTroopHitDownToRun2 : MonoBehaviour {
 		// Direction 1 is the Y axis; the collider is kept upright with its centre raised 1 unit
 		// for the firing pose.
 		model.GetComponent<CapsuleCollider>().direction = 1;
-		Vector3 center = new Vector3(0f,1f,0.14f);
-		model.GetComponent<CapsuleCollider>().center = center;
+		model.GetComponent<CapsuleCollider>().center = new Vector3(0f,1f,0.14f);
 		// StopAll cuts every other clip, so the IsPlaying check below normally passes.
 		model.animation.Play(attackAnim.name,PlayMode.StopAll);
 		isZombieRun = false;
@@ -160,7 +159,6 @@ public class MarineTroopHitDownToRun2 : MonoBehaviour {
 			// for only 0.001 s.
 			Invoke("Spark",0.09f);
 			Vector3 fwd =  player.transform.position- fire.transform.position ;
-			Vector3 fwd1 = fire.transform.position;
 			RaycastHit hit;
 			int num = UnityEngine.Random.Range(0,5);
 			// The ray starts at fire and reaches 300 units; anything nearer blocks the shot.
