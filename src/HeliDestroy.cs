@@ -8,7 +8,7 @@ public class HeliDestroy : MonoBehaviour {
 	public HeliActivationAttack heliattack;
 	private int counter;
 	public bool heliHit;
-	bool hitted;
+	bool spinning;
 	public GameObject fire;
 	public GameObject forMaterial;
 	public Material newone;
@@ -28,7 +28,7 @@ public class HeliDestroy : MonoBehaviour {
 	void Update () {
 		Debug.Log("Heli moving");
 		
-		if(hitted)
+		if(spinning)
 		{
 			Debug.Log("heli Moving");
 			transform.Rotate(Vector3.up*100*Time.deltaTime);
@@ -51,7 +51,7 @@ public class HeliDestroy : MonoBehaviour {
 	}
 	void End()
 	{
-		hitted = false;
+		spinning = false;
 	}
 	
 	void Drags()
@@ -70,7 +70,7 @@ public class HeliDestroy : MonoBehaviour {
 		heliattack.enabled = false;
 	    gameObject.rigidbody.useGravity = true;
 		heliHit = true;
-		hitted = true;
+		spinning = true;
 		fire.SetActive(true);
 		smoke.SetActive(true);
 		Invoke("End",6.0f);
